@@ -103,7 +103,9 @@ public class MenuInGame : MonoBehaviour
 
 			if(GUI.Button(new Rect(w/3, h/3*2, w/3, h/6), strings[1]))
 			{
-				// Goes back to the main menu through loader scene 1.
+				// Goes back to the main menu through loader scene 1, unpaused: timeScale and
+				// inPause outlive the scene.
+				PauseOFF();
 				PlayerPrefs.SetInt("nextLoad", 0);
 				Application.LoadLevel(1);
 			}

@@ -2,6 +2,8 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class CameraEffects : MonoBehaviour {
+	GameObject sam;
+
 	/// <summary>
 	/// Runs once before the first Update, so sam is set before any distance check.
 	/// </summary>
