@@ -23,10 +23,10 @@ public class MosaicGame : MonoBehaviour
 	/// Cell index where each piece starts, row-major (4*row + col). Piece i is drawn with
 	/// textures[i].
 	/// </summary>
-	int[] startPattern = {5,15,10,1,8,2,6,14,3,12,7,13,0,11,9};
+	int[] startPattern = {5,15,10,1,8,2,6,14,3,12,7,13,0,11,9,4};
 	/// <summary>
-	/// Cell each piece was last dropped into. The puzzle counts as solved only when currPattern[i]
-	/// == i for all 16 pieces.
+	/// Cell each piece sits in: its start cell, then the cell it was last dropped into. The puzzle
+	/// counts as solved only when currPattern[i] == i for all 16 pieces.
 	/// </summary>
 	int[] currPattern = new int[16];
 	/// <summary>
@@ -82,6 +82,7 @@ public class MosaicGame : MonoBehaviour
 			// 1, col 1) puts the centre at (405, 405).
 			parts[i].x = squares[startPattern[i]].x + partH/2;
 			parts[i].y = squares[startPattern[i]].y + partH/2;
+			currPattern[i] = startPattern[i];
 		}
 	}
 	
