@@ -91,6 +91,7 @@ public class LevelTests : Play
 	{
 		openMosaic();
 		Assert.False(shows("label \"Mosaic pieces"));
+		Assert.False(shows("box"));
 		for(int piece = 0; piece < 15; piece++)
 		{
 			if(piece != 6) drag(piece, piece);
