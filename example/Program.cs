@@ -33,7 +33,7 @@ public static class Program
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		try
 		{
-			float[] n = words.Skip(1).Where(w => w != "escape").Select(float.Parse).ToArray();
+			float[] n = words.Skip(1).Select(w => w == "escape" ? 0 : float.Parse(w)).ToArray();
 			switch(words[0])
 			{
 			case "click":
@@ -46,8 +46,8 @@ public static class Program
 				Engine.frame();
 				release();
 				break;
-			case "key":
-				Input.key = words[1] == "escape" ? KeyCode.Escape : null;
+			case "key" when words[1] == "escape":
+				Input.key = KeyCode.Escape;
 				Engine.frame();
 				break;
 			case "wait":

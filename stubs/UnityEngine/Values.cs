@@ -20,7 +20,6 @@ namespace UnityEngine
 		public float magnitude { get { return (float)Math.Sqrt(Dot(this, this)); } }
 		public Vector3 normalized { get { return magnitude > 0 ? this * (1 / magnitude) : this; } }
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public override string ToString() { return x + " " + y + " " + z; }
 	}
 
 	public struct Quaternion
