@@ -30,6 +30,13 @@ public static class Scenes
 		return g;
 	}
 
+	static void spawnAction(GameObject g, Spawner spawner, byte type)
+	{
+		SpawnAction action = g.AddComponent<SpawnAction>();
+		action.spawner = spawner;
+		action.type = type;
+	}
+
 	static void mainMenu()
 	{
 		GameObject g = new GameObject("Main Menu");
@@ -69,7 +76,7 @@ public static class Scenes
 
 	static void level()
 	{
-		GameObject player = thing("Player", 0, 0, 0);
+		thing("Player", 0, 0, 0);
 		GameObject eye = new GameObject("Player Camera");
 		Camera playerCamera = eye.AddComponent<Camera>();
 		eye.AddComponent<AudioSource>().clip = clip("ambient");
@@ -130,8 +137,7 @@ public static class Scenes
 		board.AddComponent<Camera>().enabled = false;
 		mosaic.grid = art("grid");
 		for(int i = 0; i < 16; i++) mosaic.textures[i] = art("piece" + i);
-		board.AddComponent<SpawnAction>().spawner = spawner;
-		board.GetComponent<SpawnAction>().type = 1;
+		spawnAction(board, spawner, 1);
 
 		GameObject chest = thing("chest", 20, 0, 3, "touchObject");
 		chest.AddComponent<TouchObject>();
@@ -144,13 +150,12 @@ public static class Scenes
 
 		GameObject lever = thing("lever", 30, 0, 3, "lever");
 		lever.AddComponent<Lever>();
-		lever.AddComponent<SpawnAction>().spawner = spawner;
-		lever.GetComponent<SpawnAction>().type = 1;
+		spawnAction(lever, spawner, 1);
 
 		GameObject zone = thing("zone", 40, 0, 0);
 		zone.GetComponent<Collider>().isTrigger = true;
 		zone.GetComponent<Collider>().radius = 1;
 		zone.AddComponent<TriggerObject>();
-		zone.AddComponent<SpawnAction>().spawner = spawner;
+		spawnAction(zone, spawner, 0);
 	}
 }
