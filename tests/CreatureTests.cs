@@ -70,6 +70,22 @@ public class CreatureTests : Play
 		Assert.Equal(stopped, creature().transform.position);
 		run("click 960 800");
 		Assert.True(shows("button \"Play\""));
+		run("click 960 450");
+		waitWhile(() => creature() == null);
+		run("wait 0.1");
+		Assert.Null(GameObject.Find("gameOverCamera"));
+	}
+
+	[Fact]
+	public void laterCreatureAlsoShowsTheGameOverCamera()
+	{
+		run("move 0 0 -1000");
+		waitWhile(() => creature() == null);
+		waitWhile(() => creature() != null);
+		run("move 0 0 1");
+		Assert.DoesNotContain("exception", output("wait 60"));
+		Assert.NotNull(GameObject.Find("gameOverCamera"));
+		Assert.False(creature().GetComponent<AudioSource>().enabled);
 	}
 
 	[Fact]

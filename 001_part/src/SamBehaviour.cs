@@ -11,7 +11,7 @@ public class SamBehaviour : MonoBehaviour
 	
 	public Spawner parent;
 	
-	GameObject gameOverCamera;
+	static GameObject gameOverCamera;
 	
 	bool losed;
 	
@@ -20,10 +20,13 @@ public class SamBehaviour : MonoBehaviour
 	{
 		player = GameObject.Find("Player").transform;
 		agent = GetComponent<NavMeshAgent>();
-		gameOverCamera = GameObject.Find("gameOverCamera");
 		// GameObject.Find cannot locate inactive objects, so gameOverCamera must start active in
-		// the scene and is hidden only here.
-		gameOverCamera.SetActive(false);
+		// the scene. The first creature of a scene finds and hides it; later ones share it.
+		if(gameOverCamera == null)
+		{
+			gameOverCamera = GameObject.Find("gameOverCamera");
+			gameOverCamera.SetActive(false);
+		}
 	}
 	
 	// Update is called once per frame

@@ -20,6 +20,7 @@ namespace UnityEngine
 
 		public static void load(int n)
 		{
+			foreach(GameObject g in GameObject.all) g.destroyed = true;
 			GameObject.all.Clear();
 			doomed.Clear();
 			Console.WriteLine("scene: " + n);
@@ -44,7 +45,11 @@ namespace UnityEngine
 			foreach(GameObject g in objects) send(g, "Update");
 			Physics.triggers();
 			foreach(GameObject g in objects) send(g, "OnGUI");
-			foreach(GameObject g in doomed) GameObject.all.Remove(g);
+			foreach(GameObject g in doomed)
+			{
+				GameObject.all.Remove(g);
+				g.destroyed = true;
+			}
 			doomed.Clear();
 			Input.endFrame();
 			loaded = next >= 0;

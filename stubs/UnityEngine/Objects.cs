@@ -8,6 +8,17 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name;
+		/// <summary>Set once the object is destroyed or its scene unloaded: from then on it equals null.</summary>
+		internal bool destroyed;
+
+		public static bool operator ==(Object a, Object b)
+		{
+			return a is null || a.destroyed ? b is null || b.destroyed : ReferenceEquals(a, b);
+		}
+
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public override bool Equals(object o) { return base.Equals(o); }
+		public override int GetHashCode() { return base.GetHashCode(); }
 
 		/// <summary>Removes the object from the scene at the end of the frame.</summary>
 		public static void Destroy(Object obj)
