@@ -92,15 +92,23 @@ public class LevelTests : Play
 		openMosaic();
 		Assert.False(shows("label \"Mosaic pieces"));
 		Assert.False(shows("box"));
-		for(int piece = 0; piece < 15; piece++)
+		// Cell 0 holds piece 12 from the start; lifting piece 13 again from over it frees nothing.
+		drag(13, 0, 15);
+		drag(13, 0, 30);
+		Assert.True(shows("texture piece13 30,30 "));
+		drag(13, 11);
+		int[] cells = {5,15,10,1,8,2,6,14,3,12,7,13,0,11,9,4};
+		for(int piece = 0; piece < 16; piece++)
 		{
-			if(piece != 6) drag(piece, piece);
+			// The piece in the way is set aside off the grid, then takes the cell that piece leaves.
+			int other = System.Array.IndexOf(cells, piece);
+			if(other == piece) continue;
+			drag(other, 3, 900);
+			drag(piece, piece);
+			drag(other, cells[piece]);
+			cells[other] = cells[piece];
+			cells[piece] = piece;
 		}
-		// Cell 14 holds piece 14 and no piece has been lifted from it since, so it is not free.
-		drag(15, 14, 15);
-		Assert.True(shows("texture piece15 555,825 "));
-		Assert.True(GlobalVars.playVideo);
-		drag(15, 15, 15);
 		Assert.False(GlobalVars.playVideo);
 		Assert.False(find<Spawner>("Spawner").canSpawn);
 		Assert.True(find<Camera>("Player Camera").enabled);

@@ -25,8 +25,9 @@ public class MosaicGame : MonoBehaviour
 	/// </summary>
 	int[] startPattern = {5,15,10,1,8,2,6,14,3,12,7,13,0,11,9,4};
 	/// <summary>
-	/// Cell each piece sits in: its start cell, then the cell it was last dropped into. The puzzle
-	/// counts as solved only when currPattern[i] == i for all 16 pieces.
+	/// Cell each piece sits in: its start cell, then the cell it was last dropped into, or -1 from
+	/// its lifting until it snaps into a cell. The puzzle counts as solved only when
+	/// currPattern[i] == i for all 16 pieces.
 	/// </summary>
 	int[] currPattern = new int[16];
 	/// <summary>
@@ -83,6 +84,7 @@ public class MosaicGame : MonoBehaviour
 			parts[i].x = squares[startPattern[i]].x + partH/2;
 			parts[i].y = squares[startPattern[i]].y + partH/2;
 			currPattern[i] = startPattern[i];
+			isFreeSquare[startPattern[i]] = false;
 		}
 	}
 	
@@ -126,8 +128,8 @@ public class MosaicGame : MonoBehaviour
 				}
 
 
-				// The cell under the lifted piece is marked free again so the piece can be dropped
-				// back into it.
+				// The cell that the lifted piece sits in is marked free again so the piece can be
+				// dropped back into it. A piece that was dropped where it could not snap frees none.
 				if(selected != -1)
 				{
 					for (int i = 0; i < 4; i++) 
@@ -136,7 +138,7 @@ public class MosaicGame : MonoBehaviour
 						{
 							if(parts[selected].x > squares[i*4 + j].x && parts[selected].x < squares[i*4 + j].x + partH)
 							{
-								if(parts[selected].y > squares[i*4 + j].y && parts[selected].y < squares[i*4 + j].y + partH)
+								if(parts[selected].y > squares[i*4 + j].y && parts[selected].y < squares[i*4 + j].y + partH && currPattern[selected] == i*4 + j)
 								{
 									// делаем клетку пустой
 									isFreeSquare[i*4 + j] = true;
@@ -145,6 +147,7 @@ public class MosaicGame : MonoBehaviour
 							}
 						}
 					}
+					currPattern[selected] = -1;
 				}
 			}
 		}
