@@ -24,6 +24,7 @@ public List<Transform> points2 =new List<Transform>();
 	int levelHome = 0;
 	
 	Color color;
+	Texture2D tex;
 	
 	public bool canSpawn=true;
 	
@@ -34,6 +35,7 @@ public Texture2D arrowTex;
 	player= GameObject.Find("Player").transform;
 	ResetTime(0);
 	playerCamera= GameObject.Find("Player Camera");
+	tex = new Texture2D(1,1);
 	}
 	
 	// Update is called once per frame
@@ -167,7 +169,7 @@ public Texture2D arrowTex;
 		}
 	}
 		}
-		spawnedSam= Instantiate(samantha,chosenOne.position, new Quaternion(0,0,0,0)) as GameObject;
+		spawnedSam= Instantiate(samantha,chosenOne.position, Quaternion.identity) as GameObject;
 		spawnedSam.GetComponent<SamBehaviour>().parent=this;
 	}
 	
@@ -210,6 +212,7 @@ public Texture2D arrowTex;
 			if (spawned)
 			{
 				DestroySam ();
+				spawned=false;
 			}
 			canSpawn=false;
 		}
@@ -219,8 +222,7 @@ public Texture2D arrowTex;
 	{
 		if ((losed==false)&&(GlobalVars.playVideo==false))
 		{
-		// Builds a 1x1 texture every GUI call to tint the box with the current colour.
-		Texture2D tex = new Texture2D(1,1);
+		// Tints the 1x1 texture made at Start with the current colour for the box.
 		tex.SetPixel(0,0,color);
 		tex.Apply();
 		GUI.skin.box.normal.background= tex;
