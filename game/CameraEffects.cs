@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public partial class CameraEffects : MonoBehaviour {
+public class CameraEffects : MonoBehaviour {
 	GameObject sam;
 
 	/// <summary>
